@@ -15,9 +15,6 @@ using System.Drawing.Imaging;
 
 using Peldador.TransApplet80.VideoFrameSignatureLibrary;
 
-using VideoInput2008;
-using InputModuleVideo;
-using VideoGUI;
 
 namespace VideoFinderLite2010
 {
