@@ -2,7 +2,7 @@ using System;
 using System.Windows.Forms;
 
 using Peldador.TransApplet80.ImageSignature80;
-using Peldador.TransApplet80.TransAppletParameters;
+using Peldador.TransApplet80.TransAppletParameters80;
 using Peldador.TransApplet80.Helper80;
 using Peldador.TransApplet80.Results_1N80;
 using Peldador.TransApplet80.ImageSignatureFilter80;
@@ -89,6 +89,9 @@ namespace VideoFinderLite2010
                 // The library gets signatureType as it stands now (1 by default). Later
                 // setSignatureType calls leave imageLibrary's type unchanged.
                 imageLibrary.setSignatureType(signatureType);
+
+                neuralFilter = new NeuralFilter(display);
+                bioFilter = new BioFilter(display);
 
                 tranAppletPara = new TranaAppletParameters();
             }
