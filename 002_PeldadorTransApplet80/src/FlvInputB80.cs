@@ -14,8 +14,6 @@ namespace Peldador.TransApplet80.FlvInputB80
     /// </summary>
     public class FlvInputB80
     {
-        private static int instances = 0;
-
         private Helper80.Helper80 h80;
         private string path;
         private bool status = false;
@@ -35,7 +33,8 @@ namespace Peldador.TransApplet80.FlvInputB80
         {
             h80 = new Helper80.Helper80(display);
             path = videoPath;
-            frameName = "flv" + Process.GetCurrentProcess().Id + "_" + Interlocked.Increment(ref instances) + ".png";
+            // one frame file a clip and thread: a later reader of the clip overwrites it
+            frameName = Path.GetFileNameWithoutExtension(path) + "_" + Thread.CurrentThread.ManagedThreadId + ".png";
 
             if (path == null || !File.Exists(path))
             {
