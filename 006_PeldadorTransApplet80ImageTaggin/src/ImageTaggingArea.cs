@@ -12,6 +12,11 @@ using Peldador.TransApplet80.Helper80;
 
 namespace Peldador.TransApplet80.ImageTagging.ImageTaggingArea
 {
+using ImagePacket80=Peldador.TransApplet80.ImagePacket80.ImagePacket80;
+using ImageSignature80=Peldador.TransApplet80.ImageSignature80.ImageSignature80;
+using NeuralNet80=Peldador.TransApplet80.NeuralNet80.NeuralNet80;
+using NeuralNetInterface80=Peldador.TransApplet80.NeuralNetInterface80.NeuralNetInterface80;
+using Helper80=Peldador.TransApplet80.Helper80.Helper80;
 internal interface I_ImageTaggingArea
     {
     bool setKeyImage(String b);

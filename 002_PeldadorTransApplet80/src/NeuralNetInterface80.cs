@@ -1,0 +1,51 @@
+using System;
+
+namespace Peldador.TransApplet80.NeuralNetInterface80
+{
+/// <summary>
+/// Holds the key pattern the tagging net is trained on: a row-major grid, 48 where a cell is
+/// background, anything else where it is dark. NeuralNet80 searches sources for it.
+/// </summary>
+public class NeuralNetInterface80
+    {
+    internal int[] pattern=null;
+    internal int patternW;
+    internal int patternH;
+
+    /// <summary>
+    /// entryPoint(1, 1, grid, h, w, 0) trains on the first h*w cells of grid (stride w) and returns
+    /// the number of dark cells. Negative on bad input, and the old pattern is dropped:
+    /// -1 another mode, -2 a null or short grid or a size below 1, -3 a grid with no dark cell.
+    /// </summary>
+    public long entryPoint(int mode, int task, int[] grid, int h, int w, int option)
+        {
+        pattern=null;
+        if(mode!=1 || task!=1 || option!=0)
+            {
+            return -1;
+            }
+        if(grid==null || h<1 || w<1 || grid.Length<h*w)
+            {
+            return -2;
+            }
+        int[] p=new int[h*w];
+        Array.Copy(grid, p, p.Length);
+        int dark=0;
+        for(int i=0; i<p.Length; i++)
+            {
+            if(p[i]!=48)
+                {
+                dark++;
+                }
+            }
+        if(dark==0)
+            {
+            return -3;
+            }
+        pattern=p;
+        patternW=w;
+        patternH=h;
+        return dark;
+        }
+    }
+}
