@@ -86,9 +86,10 @@ public class TaggingTests
     public void PlainSourceGivesNoArea()
         {
         ImageTaggingArea t=tagging();
-        t.setKeyImage(key());
+        t.setKeyImage(save(key(), "key.png"));
         t.setSourceImage(save(white(320, 240), "plain.png"));
         Assert.Equal(0, t.getAreas().getN());
+        Assert.Contains("Training End!", box.Text);
         }
 
     [Fact]
@@ -113,7 +114,7 @@ public class TaggingTests
             g.FillRectangle(Brushes.Black, 16, 8, 4, 4);
             }
         ImageTaggingArea t=tagging();
-        t.setKeyImage(b);
+        t.setKeyImage(save(b, "small.png"));
         t.setSourceImage(save(white(64, 64), "plain.png"));
         Assert.True(t.train50());
         NeuralNetInterface80 nn=net.getInterface();
