@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using Peldador.TransApplet80.DataStructureNF80;
 using Peldador.TransApplet80.MatchingEngineTraining80.TrainingObject;
-using Peldador.TransApplet80.ImageSignatureFile80;
 using System.Runtime.Serialization.Formatters.Binary;
 
 

@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using Peldador.TransApplet80.DataStructureNF80;
 using Peldador.TransApplet80.Helper80;
-using Peldador.TransApplet80.DataStructureNFMatch80;
 using Peldador.TransApplet80.ImageSignaturList80;
 using Peldador.TransApplet80.ImageSignature80;
 

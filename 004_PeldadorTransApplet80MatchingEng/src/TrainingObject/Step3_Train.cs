@@ -1,6 +1,7 @@
 using Peldador.TransApplet80.SignatureFile;
 using Peldador.TransApplet80.ImageSignature80;
 using Peldador.TransApplet80.Helper80; 
+using Peldador.TransApplet80.DataStructureNF80;
 namespace Peldador.TransApplet80.MatchingEngineTraining80.TrainingObject
 {
     /// <summary>
