@@ -2,6 +2,7 @@ using System;
 using System.Windows.Forms;
 using System.Xml.Serialization;
 using Peldador.TransApplet80.MatchingFile;
+using Peldador.TransApplet80.DataStructureNF80;
 using Helper80 = Peldador.TransApplet80.Helper80;
 using SW_File = Peldador.TransApplet80.SignatureFile;
 using Peldador.TransApplet80.ImageSignature80;
