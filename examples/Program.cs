@@ -11,12 +11,22 @@ using Peldador.TransApplet80.ReductionFilter80;
 using Peldador.TransApplet80.ScoreEngine;
 
 // Signatures of the image files named on the command line; all but the last go into a signature
-// library, and each image is scored against it.
+// library, and each image is scored against it. "train <signature file> <match file>" trains the
+// matching engine instead.
 class Program
 {
     static void Main(string[] args)
     {
         RichTextBox box = new RichTextBox();
+        if (args.Length == 3 && args[0] == "train")
+            TrainStep.Run(box, args[1], args[2]);
+        else
+            Signatures(box, args);
+        Console.WriteLine("Text box:\n" + box.Text);
+    }
+
+    static void Signatures(RichTextBox box, string[] args)
+    {
         ImageSignatureFilter filter = new ImageSignatureFilter(box, new ImagePacket80(),
             new ImagePreProcessing80(box), new ImageProcessing80(), new ReductionFilter80());
 
@@ -36,7 +46,5 @@ class Program
         for (int i = 0; i < args.Length; i++)
             if (sigs[i].getStatus() > 0)
                 Console.WriteLine("Score of " + args[i] + ": " + engine.getScore(sigs[i]));
-
-        Console.WriteLine("Text box:\n" + box.Text);
     }
 }
