@@ -12,7 +12,7 @@ using Peldador.TransApplet80.ScoreEngine;
 
 // Signatures of the image files named on the command line; all but the last go into a signature
 // library, and each image is scored against it. "train <signature file> <match file>" trains the
-// matching engine instead.
+// matching engine instead, and "tag <key image> <source image>" finds the key inside the source.
 class Program
 {
     static void Main(string[] args)
@@ -20,6 +20,8 @@ class Program
         RichTextBox box = new RichTextBox();
         if (args.Length == 3 && args[0] == "train")
             TrainStep.Run(box, args[1], args[2]);
+        else if (args.Length == 3 && args[0] == "tag")
+            TagStep.Run(box, args[1], args[2]);
         else
             Signatures(box, args);
         Console.WriteLine("Text box:\n" + box.Text);

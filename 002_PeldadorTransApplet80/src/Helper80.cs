@@ -53,6 +53,8 @@ namespace Peldador.TransApplet80.Helper80
 
         public string getDirectory(string path)
         {
+            if (string.IsNullOrEmpty(path))
+                return "";
             return Path.GetDirectoryName(Path.GetFullPath(path)).TrimEnd(Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar;
         }
 
