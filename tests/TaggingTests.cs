@@ -86,7 +86,7 @@ public class TaggingTests
     public void PlainSourceGivesNoArea()
         {
         ImageTaggingArea t=tagging();
-        t.setKeyImage(save(key(), "key.png"));
+        Assert.True(t.setKeyImage(key()));
         t.setSourceImage(save(white(320, 240), "plain.png"));
         Assert.Equal(0, t.getAreas().getN());
         Assert.Contains("Training End!", box.Text);
