@@ -12,7 +12,7 @@ using Xunit;
 // Clips made once with ffmpeg's lavfi sources: key/k.flv (3 s), src/a.flv (3 s), src/sub/b.FLV (2 s).
 public class VideoClips : IDisposable
 {
-    public readonly string Dir = Path.Combine(Path.GetTempPath(), "video_tests" + Process.GetCurrentProcess().Id) + Path.DirectorySeparatorChar;
+    public readonly string Dir = Path.Combine(Path.GetTempPath(), "video_tests" + Guid.NewGuid()) + Path.DirectorySeparatorChar;
     int forms = 0;
 
     public VideoClips()

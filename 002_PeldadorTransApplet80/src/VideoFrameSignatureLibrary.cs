@@ -1,6 +1,5 @@
 using System;
 using System.Drawing;
-using System.IO;
 using System.Windows.Forms;
 using Peldador.TransApplet80.ImageLibrary80;
 using Peldador.TransApplet80.ImageSignatureFilter80;
@@ -39,9 +38,9 @@ namespace Peldador.TransApplet80.VideoFrameSignatureLibrary
 
                 ImageLibrary lib = new ImageLibrary(display);
                 lib.setSignatureType(1);
-                string name = Path.GetFileName(path);
-                string dir = Path.GetDirectoryName(Path.GetFullPath(path)) + Path.DirectorySeparatorChar;
-                string id = Path.GetFileNameWithoutExtension(path);
+                string name = h80.getFileName(path);
+                string dir = h80.getDirectory(path);
+                string id = h80.getIDFromFileName(name);
 
                 video.reset();
                 for (int i = 0; !video.endOfList(); i++)

@@ -68,11 +68,7 @@ namespace VideoFinderLite2010
             sourceMenu.DropDownItems.Add("Load library list", null, (s, e) => { if (mainMenuToAPI.Library_button1_Click()) mainMenuToAPI.Library_button2_Click(); });
             sourceMenu.DropDownItems.Add("Add libraries...", null, (s, e) => { if (chooseLibraries(true)) addLibraries(openFileDialog1.FileNames); });
             searchMenu.DropDownItems.Add("Search 1:N", null, (s, e) => ThreadPool.QueueUserWorkItem(new ThreadMatching(this).start));
-            searchMenu.DropDownItems.Add("Init", null, (s, e) =>
-            {
-                script = new EntryPoint80(richTextBox1);
-                appendText(mainMenuToAPI.setting_ImageFinderLite() ? "Initialized!\n" : "Initialization Fails !\n");
-            });
+            searchMenu.DropDownItems.Add("Init", null, (s, e) => { script = null; init(null); });
         }
 
         /// <summary>
@@ -94,7 +90,7 @@ namespace VideoFinderLite2010
             if (script == null)
             {
                 script = new EntryPoint80(richTextBox1);
-                mainMenuToAPI.setting_ImageFinderLite();
+                appendText(mainMenuToAPI.setting_ImageFinderLite() ? "" : "Initialization Fails !\n");
             }
             if (path != null) appendText("Clip: " + path + "\n");
         }
