@@ -90,7 +90,7 @@ namespace VideoFinderLite2010
             if (script == null)
             {
                 script = new EntryPoint80(richTextBox1);
-                appendText(mainMenuToAPI.setting_ImageFinderLite() ? "" : "Initialization Fails !\n");
+                appendText(mainMenuToAPI.setting_ImageFinderLite() ? "Initialized!\n" : "Initialization Fails !\n");
             }
             if (path != null) appendText("Clip: " + path + "\n");
         }
