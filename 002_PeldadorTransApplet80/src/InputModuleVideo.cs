@@ -1,4 +1,3 @@
-using System.IO;
 using System.Windows.Forms;
 using Peldador.TransApplet80.InputList80;
 
@@ -10,9 +9,11 @@ namespace Peldador.TransApplet80.InputModuleVideo
     public class InputModuleVideo
     {
         private VideoFinderInput80.VideoFinderInput80 finder;
+        private Helper80.Helper80 h80;
 
         public InputModuleVideo(RichTextBox display)
         {
+            h80 = new Helper80.Helper80(display);
             finder = new VideoFinderInput80.VideoFinderInput80(display);
         }
 
@@ -41,9 +42,9 @@ namespace Peldador.TransApplet80.InputModuleVideo
             for (int i = 0; i < n; i++)
             {
                 list.imageAbsoultePath[i] = paths[i];
-                list.imageID[i] = Path.GetFileNameWithoutExtension(paths[i]);
-                list.imageName[i] = Path.GetFileName(paths[i]);
-                list.imagePath[i] = Path.GetDirectoryName(paths[i]) + Path.DirectorySeparatorChar;
+                list.imageName[i] = h80.getFileName(paths[i]);
+                list.imageID[i] = h80.getIDFromFileName(list.imageName[i]);
+                list.imagePath[i] = h80.getDirectory(paths[i]);
             }
             list.status = 1;
             return list;
