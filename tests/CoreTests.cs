@@ -12,6 +12,9 @@ using Peldador.TransApplet80.Results_1N80;
 using Peldador.TransApplet80.ScoreEngine;
 using Xunit;
 
+// libgdiplus draws text through cairo, which is not safe from several threads at once: the test classes run one after another.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 public class CoreTests
 {
     static readonly string dir = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "core_tests")).FullName;
