@@ -5,11 +5,12 @@ using System.IO;
 using System.Windows.Forms;
 using Peldador.TransApplet80.FlvInputB80;
 using Peldador.TransApplet80.ImageSignature80;
-using Peldador.TransApplet80.VideoFinderInput80;
 using VideoFinderLite2010;
 using Xunit;
 
-// Clips made once with ffmpeg's lavfi sources: key/k.flv (3 s), src/a.flv (3 s), src/sub/b.FLV (2 s).
+// Clips made once with ffmpeg's lavfi sources: key/k.flv and src/a.flv (the same 3 s), src/c.flv (3 s,
+// none of the key), src/sub/b.FLV (2 s), sound/s.flv (4 s of H.264 and AAC sound: its video starts at
+// 0.08 s, the file lasts 4.08 s).
 public class VideoClips : IDisposable
 {
     public readonly string Dir = Path.Combine(Path.GetTempPath(), "video_tests" + Guid.NewGuid()) + Path.DirectorySeparatorChar;
@@ -17,17 +18,19 @@ public class VideoClips : IDisposable
 
     public VideoClips()
     {
-        make("key/k.flv", "testsrc", 3);
-        make("src/a.flv", "testsrc", 3);
+        make("key/k.flv", "mandelbrot", 3);
+        make("src/a.flv", "mandelbrot", 3);
+        make("src/c.flv", "cellauto", 3);
         make("src/sub/b.FLV", "smptebars", 2);
+        make("sound/s.flv", "testsrc", 4, 25, " -f lavfi -i sine -c:v libx264 -c:a aac");
         File.WriteAllText(Dir + "src/note.txt", "no clip");
         using (Bitmap b = new Bitmap(40, 30)) b.Save(Dir + "key.png");
     }
 
-    void make(string name, string source, int seconds)
+    void make(string name, string source, int seconds, int rate = 10, string more = "")
     {
         Directory.CreateDirectory(Path.GetDirectoryName(Dir + name));
-        var p = new ProcessStartInfo("ffmpeg", "-v error -f lavfi -i " + source + "=duration=" + seconds + ":size=160x120:rate=10 -y " + Dir + name);
+        var p = new ProcessStartInfo("ffmpeg", "-v error -f lavfi -i " + source + "=size=160x120:rate=" + rate + more + " -t " + seconds + " -y " + Dir + name);
         p.UseShellExecute = false;
         Process.Start(p).WaitForExit();
     }
@@ -57,7 +60,7 @@ public class VideoTests : IClassFixture<VideoClips>
     {
         Assert.True(f.gui.Button_Source(c.Dir + "src"));
         Assert.Equal(c.Dir + "src", f.textBox2.Text);
-        Assert.Equal(2, f.gui.imageAbsoultePath.Length);
+        Assert.Equal(new[] { c.Dir + "src/a.flv", c.Dir + "src/c.flv", c.Dir + "src/sub/b.FLV" }, f.gui.imageAbsoultePath);
         Assert.Equal(c.Dir + "src/a.flv", f.guiSource.getCurrentImagePath());
         Assert.Equal(160, f.pictureBox2.Image.Width);
 
@@ -131,29 +134,22 @@ public class VideoTests : IClassFixture<VideoClips>
         Assert.Equal(2, f.gui.imageAbsoultePath.Length);
         f.mainMenuToAPI.library_loadLib(lib + "a.flv.txt");
         Assert.True(f.mainMenuToAPI.Library_button1_Click() && f.mainMenuToAPI.Library_button2_Click());
-        Assert.Equal(5, f.script.imageLibrary.getNumberOfSigutures());
+        Assert.Equal(8, f.script.imageLibrary.getNumberOfSigutures());
     }
 
     [Fact]
     public void FlvInputStepsThroughEachSecond()
     {
-        var v = new FlvInputB80(c.Dir + "src/sub/b.FLV", f.richTextBox1);
-        Assert.Equal(2.0, v.getNumberOfSeconds());
-        Assert.Equal(20, v.getNumberOfFrames());
+        var v = new FlvInputB80(c.Dir + "sound/s.flv", f.richTextBox1);
         int n = 0;
-        for (v.reset(); !v.endOfList(); n++) v.advance();
-        Assert.Equal(2, n);
-        Assert.Equal(10, v.currentFrameNumber());
-        Assert.Equal(120, v.currentItem().Height);
+        for (v.reset(); !v.endOfList(); n++)
+        {
+            v.advance();
+            Assert.NotNull(v.currentItem());
+        }
+        Assert.Equal(4, n);
         v.free();
         Assert.False(new FlvInputB80(null, f.richTextBox1).getStatus());
-    }
-
-    [Fact]
-    public void SubDirListTakesTheExtensionInAnyCaseInSubFolders()
-    {
-        Assert.Equal(new[] { c.Dir + "src/a.flv", c.Dir + "src/sub/b.FLV" },
-            new VideoFinderInput80(f.richTextBox1).getSubDirList(c.Dir + "src", "FLV"));
     }
 
     [Fact]

@@ -17,7 +17,7 @@ namespace Peldador.TransApplet80.FlvInputB80
         private Helper80.Helper80 h80;
         private string path;
         private bool status = false;
-        private double seconds = 0, fps = 0;
+        private double seconds = 0, fps = 0, start = 0;
         private int frames = 0, steps = 0, current = -1;
         private string imagesDir = Path.GetTempPath();
         private string frameName;
@@ -42,14 +42,16 @@ namespace Peldador.TransApplet80.FlvInputB80
                 return;
             }
 
-            string info = run("ffprobe", "-v error -select_streams v:0 -show_entries stream=avg_frame_rate:format=duration -of default=nw=1 " + quote(path));
+            // the video stream alone: its start (often after the sound's), frame rate and frames
+            string info = run("ffprobe", "-v error -select_streams v:0 -count_packets -show_entries stream=start_time,avg_frame_rate,nb_read_packets -of default=nw=1 " + quote(path));
             if (info == null) return;
 
             foreach (string line in info.Split('\n'))
             {
                 string[] kv = line.Trim().Split('=');
                 if (kv.Length != 2) continue;
-                if (kv[0] == "duration") double.TryParse(kv[1], NumberStyles.Float, CultureInfo.InvariantCulture, out seconds);
+                if (kv[0] == "start_time") double.TryParse(kv[1], NumberStyles.Float, CultureInfo.InvariantCulture, out start);
+                if (kv[0] == "nb_read_packets") int.TryParse(kv[1], out frames);
                 if (kv[0] == "avg_frame_rate")
                 {
                     string[] r = kv[1].Split('/');
@@ -60,9 +62,10 @@ namespace Peldador.TransApplet80.FlvInputB80
                 }
             }
 
-            frames = (int)Math.Round(seconds * fps);
-            // a 3 s clip gives the seconds 0, 1, 2; a 2.5 s clip as well
-            steps = fps > 0 ? (int)Math.Ceiling(frames / fps) : (int)Math.Ceiling(seconds);
+            seconds = fps > 0 ? frames / fps : 0;
+            // a step for each second that has a frame (the last one starts at (frames - 1) / fps):
+            // a 3 s video gives the seconds 0, 1, 2; a 2.5 s video as well
+            steps = frames > 0 && fps > 0 ? (int)Math.Floor((frames - 1) / fps) + 1 : 0;
             if (steps <= 0)
             {
                 h80.appendText("No video stream in " + path + "!\n");
@@ -109,7 +112,8 @@ namespace Peldador.TransApplet80.FlvInputB80
         }
 
         /// <summary>
-        /// Moves to the next second of the clip and decodes its frame.
+        /// Moves to the next second of the video and decodes its frame; the seconds count from the
+        /// video's start, as a seek before it gives no frame.
         /// </summary>
         public void advance()
         {
@@ -117,7 +121,7 @@ namespace Peldador.TransApplet80.FlvInputB80
             current++;
             string file = imagesDir + frameName;
             if (File.Exists(file)) File.Delete(file);
-            if (run("ffmpeg", "-v error -nostdin -ss " + current + " -i " + quote(path) + " -frames:v 1 -y " + quote(file)) == null)
+            if (run("ffmpeg", "-v error -nostdin -ss " + (start + current).ToString(CultureInfo.InvariantCulture) + " -i " + quote(path) + " -frames:v 1 -y " + quote(file)) == null)
                 status = false;
         }
 
@@ -179,6 +183,13 @@ namespace Peldador.TransApplet80.FlvInputB80
         }
 
         /// <summary>
+        /// What the programs print on stderr is read and dropped.
+        /// </summary>
+        private static void dropErrorLine(object sender, DataReceivedEventArgs e)
+        {
+        }
+
+        /// <summary>
         /// Runs the program and returns what it prints; null (and a message) when it fails.
         /// </summary>
         private string run(string program, string arguments)
@@ -191,7 +202,7 @@ namespace Peldador.TransApplet80.FlvInputB80
                 info.RedirectStandardError = true;
                 using (Process p = Process.Start(info))
                 {
-                    p.ErrorDataReceived += (s, e) => { };
+                    p.ErrorDataReceived += new DataReceivedEventHandler(dropErrorLine);
                     p.BeginErrorReadLine();
                     string output = p.StandardOutput.ReadToEnd();
                     p.WaitForExit();

@@ -1,6 +1,7 @@
 using System;
 using System.Windows.Forms;
 using Peldador.TransApplet80.ImageLibrary80;
+using Peldador.TransApplet80.ImageSignaturList80;
 using Peldador.TransApplet80.Results_1N80;
 using Signature = Peldador.TransApplet80.ImageSignature80.ImageSignature80;
 
@@ -45,7 +46,7 @@ namespace Peldador.TransApplet80.NeuralFilter80
                 return null;
             }
             Results_1N r = new Results_1N(display);
-            var list = library.getList();
+            ImageSignatureList list = library.getList();
             for (list.Reset(); !list.EndOfList(); list.Advance())
             {
                 Signature s = list.CurrentItem();
@@ -60,8 +61,9 @@ namespace Peldador.TransApplet80.NeuralFilter80
         }
 
         /// <summary>
-        /// 100 less a tenth of the mean brightness difference (0..1000) over a0 and the grid
-        /// cells; the width and height are not compared.
+        /// 100 less a quarter of the mean brightness difference (0..1000) over a0 and the grid
+        /// cells, so a mean difference of 40 scores 90 and one of 400 or more 0; the width and
+        /// height are not compared.
         /// </summary>
         internal int getScore(Signature c1, Signature c2)
         {
@@ -71,7 +73,7 @@ namespace Peldador.TransApplet80.NeuralFilter80
             long sum = 0;
             for (int i = 0; i < n; i++)
                 sum += Math.Abs(c1.getSignatureAttributes(i) - c2.getSignatureAttributes(i));
-            return (int)Math.Max(0, 100 - sum / n / 10);
+            return (int)Math.Max(0, 100 - sum / n / 4);
         }
     }
 }

@@ -48,9 +48,10 @@ namespace Peldador.TransApplet80.VideoFrameSignatureLibrary
                     video.advance();
                     Bitmap frame = video.currentItem();
                     if (frame == null) continue;
-                    show(frame);
 
+                    // signed before it is shown: GDI+ refuses a Bitmap that two threads use at once
                     ImageSignature80.ImageSignature80 sig = filter.getSignature(frame);
+                    show(frame);
                     if (sig == null || sig.getStatus() <= 0)
                     {
                         h80.appendText("No signature at second " + i + " of " + path + "!\n");
