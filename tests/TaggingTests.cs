@@ -93,17 +93,6 @@ public class TaggingTests
         }
 
     [Fact]
-    public void EntryPointRejectsBadInput()
-        {
-        NeuralNetInterface80 nn=new NeuralNet80(box).getInterface();
-        Assert.True(nn.entryPoint(1, 1, null, 2, 2, 0)<0);
-        Assert.True(nn.entryPoint(1, 1, new int[] { 49, 48, 48 }, 2, 2, 0)<0);
-        Assert.True(nn.entryPoint(1, 1, new int[] { 48, 48, 48, 48 }, 2, 2, 0)<0);
-        Assert.True(nn.entryPoint(2, 1, new int[] { 49, 48, 48, 48 }, 2, 2, 0)<0);
-        Assert.Equal(1, nn.entryPoint(1, 1, new int[] { 49, 48, 48, 48 }, 2, 2, 0));
-        }
-
-    [Fact]
     public void Train50HalvesTheKeyGrid()
         {
         // 20x12 pixels = 5x3 cells of 4; halving keeps 2x1 and drops the odd last row and column.

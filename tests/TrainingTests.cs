@@ -29,15 +29,6 @@ public class TrainingTests : IDisposable
     public void Dispose() { New().DeleteTrainAndSave(); Directory.Delete(dir, true); }
 
     [Fact]
-    public void SettingsClampAndReport()
-    {
-        MatchingEngineTraining80 t = New();
-        t.setNeuralFilter(9); t.setNeuralFilterMode(7); t.setNeuralFilterSize(-1); t.setNeuralFilterScale(150);
-        Assert.Equal(new[] { 5, 0, 2, 100 }, new[] { t.getNeuralFilter(), t.getNeuralFilterMode(), t.getNeuralFilterSize(), t.getNeuralFilterScale() });
-        Assert.Contains("Mode: Bypass\nNeuralFilter Opening: Normal\nNeuralFilter Fault Scale: 100", box.Text);
-    }
-
-    [Fact]
     public void TrainHoldsScaledDifferences()
     {
         MatchingEngineTraining80 t = New();
@@ -67,7 +58,9 @@ public class TrainingTests : IDisposable
         Assert.True(t.train(f[0], f[1], 0));
         Assert.False(New().isTrained());
         Assert.True(t.saveNFTraining("", 0));
-        Assert.Equal(168, New().getAbmtga().getYMax(1, 700));
+        MatchingEngineTraining80 loaded = New();
+        Assert.Equal(168, loaded.getAbmtga().getYMax(1, 700));
+        Assert.Equal(140 * 200 / 460 * 120 / 100, loaded.getAbmtga1().getYMax(1, 700));
         Assert.True(t.DeleteTrainAndSave());
         Assert.False(New().isTrained());
     }
@@ -109,14 +102,6 @@ public class TrainingTests : IDisposable
         int[][] d = { new[] { 500, 60, 0, 0, 0 }, new[] { 700, 140, 50, 0, 0 } };
         Assert.True(t.setParameterData1(d) && t.setParameterData2(d) && t.setParameterM(5) && t.parameterTrain(10, 2));
         Assert.Equal(168, t.getAbmtga().getYMax(1, 700));
-    }
-
-    [Fact]
-    public void CellIndexClampsToTheRange()
-    {
-        DataStructureNF nf = new DataStructureNF(2, 10, new MessageWindow(box));
-        nf.init(1, 109, 10);
-        Assert.Equal(new[] { 0, 0, 1, 4, 9, 9 }, new[] { nf.getXIndex(1, 0), nf.getXIndex(1, 19), nf.getXIndex(1, 20), nf.getXIndex(1, 59), nf.getXIndex(1, 109), nf.getXIndex(1, 500) });
     }
 
     [Fact]

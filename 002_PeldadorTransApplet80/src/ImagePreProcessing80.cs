@@ -8,11 +8,8 @@ namespace Peldador.TransApplet80.ImagePreProcessing80
     /// </summary>
     public class ImagePreProcessing80
     {
-        internal Helper80.Helper80 h80;
-
         public ImagePreProcessing80(RichTextBox display)
         {
-            h80 = new Helper80.Helper80(display);
         }
 
         public Bitmap getImageInPixelSize(Bitmap b, int w, int h)

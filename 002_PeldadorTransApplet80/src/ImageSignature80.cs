@@ -21,11 +21,6 @@ namespace Peldador.TransApplet80.ImageSignature80
             signatureType = x;
         }
 
-        internal int getSignatureType()
-        {
-            return signatureType;
-        }
-
         /// <summary>
         /// Above 0 when the signature was computed, 0 or below when it failed.
         /// </summary>

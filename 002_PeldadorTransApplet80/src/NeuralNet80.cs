@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
-using System.Linq;
 using System.Windows.Forms;
 using Peldador.TransApplet80.Results_1N80;
 
@@ -57,6 +56,22 @@ public class NeuralNet80
             {
             step=step1;
             }
+        }
+
+    /// <summary>
+    /// Highest score first; equal scores keep the scan's order (y, then x).
+    /// </summary>
+    private static int byScore(int[] a, int[] b)
+        {
+        if(a[2]!=b[2])
+            {
+            return b[2]-a[2];
+            }
+        if(a[1]!=b[1])
+            {
+            return a[1]-b[1];
+            }
+        return a[0]-b[0];
         }
 
     /// <summary>
@@ -119,13 +134,22 @@ public class NeuralNet80
                     }
                 }
             List<int[]> kept=new List<int[]>();
-            foreach(int[] f in found.OrderByDescending(f => f[2]))
+            found.Sort(byScore);
+            foreach(int[] f in found)
                 {
                 if(kept.Count>=maxAreas)
                     {
                     break;
                     }
-                if(!kept.Any(k => Math.Abs(f[0]-k[0])<ww && Math.Abs(f[1]-k[1])<wh))
+                bool apart=true;
+                foreach(int[] k in kept)
+                    {
+                    if(Math.Abs(f[0]-k[0])<ww && Math.Abs(f[1]-k[1])<wh)
+                        {
+                        apart=false;
+                        }
+                    }
+                if(apart)
                     {
                     kept.Add(f);
                     }

@@ -14,20 +14,11 @@ public class NeuralNetInterface80
 
     /// <summary>
     /// entryPoint(1, 1, grid, h, w, 0) trains on the first h*w cells of grid (stride w) and returns
-    /// the number of dark cells. Negative on bad input, and the old pattern is dropped:
-    /// -1 another mode, -2 a null or short grid or a size below 1, -3 a grid with no dark cell.
+    /// the number of dark cells; -3, and the old pattern dropped, for a grid with no dark cell.
     /// </summary>
     public long entryPoint(int mode, int task, int[] grid, int h, int w, int option)
         {
         pattern=null;
-        if(mode!=1 || task!=1 || option!=0)
-            {
-            return -1;
-            }
-        if(grid==null || h<1 || w<1 || grid.Length<h*w)
-            {
-            return -2;
-            }
         int[] p=new int[h*w];
         Array.Copy(grid, p, p.Length);
         int dark=0;

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using System.Linq;
 using System.Net;
 using System.Text;
 using System.Windows.Forms;
@@ -70,7 +69,16 @@ namespace Peldador.TransApplet80.Results_1N80
         {
             Results_1N r = new Results_1N(h80.display);
             string[][] c = { getImageID(), getImageName(), getImagePath(), getScore(), getX(), getY(), getW(), getH() };
-            foreach (int i in Enumerable.Range(0, getN()).OrderByDescending(i => number(c[3][i])))
+            // each index goes after those of a higher or equal score, so equal scores keep their order
+            List<int> order = new List<int>();
+            for (int i = 0; i < getN(); i++)
+            {
+                int k = order.Count;
+                while (k > 0 && number(c[3][order[k - 1]]) < number(c[3][i]))
+                    k--;
+                order.Insert(k, i);
+            }
+            foreach (int i in order)
             {
                 r.addImageID(c[0][i]); r.addImageName(c[1][i]); r.addImagePath(c[2][i]); r.addScore(c[3][i]);
                 r.addX(c[4][i]); r.addY(c[5][i]); r.addW(c[6][i]); r.addH(c[7][i]);
@@ -100,7 +108,8 @@ namespace Peldador.TransApplet80.Results_1N80
             StringBuilder s = new StringBuilder();
             string[][] c = { getImageID(), getImageName(), getImagePath(), getScore(), getX(), getY(), getW(), getH() };
             for (int i = 0; i < getN(); i++)
-                s.Append(string.Join("\t", c.Select(col => col[i])) + "\r\n");
+                for (int j = 0; j < c.Length; j++)
+                    s.Append(c[j][i] + (j < c.Length - 1 ? "\t" : "\r\n"));
             return s.ToString();
         }
 

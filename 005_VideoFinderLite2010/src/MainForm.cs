@@ -55,20 +55,72 @@ namespace VideoFinderLite2010
             inputModuleKey = new InputModuleVideo(richTextBox1);
             inputModuleSource = new InputModuleVideo(richTextBox1);
             init(null);
+        }
 
-            keyMenu.DropDownItems.Add("Key folder...", null, (s, e) => gui.Button_Keys());
-            keyMenu.DropDownItems.Add("Key image...", null, (s, e) => gui.Button_KeyImage());
-            keyMenu.DropDownItems.Add("Key signatures", null, (s, e) => ThreadPool.QueueUserWorkItem(new ThreadKey(this).start));
-            keyMenu.DropDownItems.Add("Key to images", null, (s, e) => ThreadPool.QueueUserWorkItem(new ThreadKey(this).startImages));
-            keyMenu.DropDownItems.Add("Load key signatures", null, (s, e) => mainMenuToAPI.library_loadKey(dataDir + keyFileName));
-            keyMenu.DropDownItems.Add("Image signature", null, (s, e) => mainMenuToAPI.signature_Key_Signature(textBox1.Text));
-            sourceMenu.DropDownItems.Add("Source folder...", null, (s, e) => gui.Button_Source());
-            sourceMenu.DropDownItems.Add("Source signatures", null, (s, e) => ThreadPool.QueueUserWorkItem(new Thread_Signature(this).start));
-            sourceMenu.DropDownItems.Add("Load library...", null, (s, e) => { if (chooseLibraries(false)) mainMenuToAPI.library_loadLib(openFileDialog1.FileName); });
-            sourceMenu.DropDownItems.Add("Load library list", null, (s, e) => { if (mainMenuToAPI.Library_button1_Click()) mainMenuToAPI.Library_button2_Click(); });
-            sourceMenu.DropDownItems.Add("Add libraries...", null, (s, e) => { if (chooseLibraries(true)) addLibraries(openFileDialog1.FileNames); });
-            searchMenu.DropDownItems.Add("Search 1:N", null, (s, e) => ThreadPool.QueueUserWorkItem(new ThreadMatching(this).start));
-            searchMenu.DropDownItems.Add("Init", null, (s, e) => { script = null; init(null); });
+        private void keyFolderToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            gui.Button_Keys();
+        }
+
+        private void keyImageToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            gui.Button_KeyImage();
+        }
+
+        private void keySignaturesToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            ThreadPool.QueueUserWorkItem(new ThreadKey(this).start);
+        }
+
+        private void keyToImagesToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            ThreadPool.QueueUserWorkItem(new ThreadKey(this).startImages);
+        }
+
+        private void loadKeySignaturesToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            mainMenuToAPI.library_loadKey(dataDir + keyFileName);
+        }
+
+        private void imageSignatureToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            mainMenuToAPI.signature_Key_Signature(textBox1.Text);
+        }
+
+        private void sourceFolderToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            gui.Button_Source();
+        }
+
+        private void sourceSignaturesToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            ThreadPool.QueueUserWorkItem(new Thread_Signature(this).start);
+        }
+
+        private void loadLibraryToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            if (chooseLibraries(false)) mainMenuToAPI.library_loadLib(openFileDialog1.FileName);
+        }
+
+        private void loadLibraryListToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            if (mainMenuToAPI.Library_button1_Click()) mainMenuToAPI.Library_button2_Click();
+        }
+
+        private void addLibrariesToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            if (chooseLibraries(true)) addLibraries(openFileDialog1.FileNames);
+        }
+
+        private void search1NToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            ThreadPool.QueueUserWorkItem(new ThreadMatching(this).start);
+        }
+
+        private void initToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            script = null;
+            init(null);
         }
 
         /// <summary>

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using Peldador.TransApplet80.MatchingEngineTraining80;
 
@@ -16,9 +17,12 @@ namespace Peldador.TransApplet80.MatchingFile
         /// </summary>
         public DataStructureNFMatchPairArray read(string file)
         {
-            string[] lines = Array.FindAll(File.ReadAllLines(file), l => l.Trim().Length > 0);
-            DataStructureNFMatchPairArray pairs = new DataStructureNFMatchPairArray(lines.Length, 3);
-            for (int i = 0; i < lines.Length; i++)
+            List<string> lines = new List<string>();
+            foreach (string line in File.ReadAllLines(file))
+                if (line.Trim().Length > 0)
+                    lines.Add(line);
+            DataStructureNFMatchPairArray pairs = new DataStructureNFMatchPairArray(lines.Count, 3);
+            for (int i = 0; i < lines.Count; i++)
             {
                 string[] t = lines[i].Split('\t');
                 if (t.Length < 3)
