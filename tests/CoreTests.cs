@@ -116,7 +116,8 @@ public class CoreTests
         Assert.Equal(85, engine.getScore(white));
         Assert.Equal(30, engine.getScore(black));
         Assert.Equal(0, engine.getScore(white, white));
-        Assert.True(engine.getScore(white, black) >= 100);
+        Assert.True(engine.getScore(white, black) > 200);     // a sum: one attribute gives 200 at most
+        Assert.False(engine.loadLibrary(Path.Combine(dir, "missing.txt")));
     }
 
     [Fact]

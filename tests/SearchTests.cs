@@ -57,13 +57,7 @@ public class SearchProgramTests : IClassFixture<VideoClips>
         f.gui.Button_Source(c.Dir + "src");
         new Thread_Signature(f).start(null);
         Assert.True(f.mainMenuToAPI.Library_button1_Click() && f.mainMenuToAPI.Library_button2_Click());
-        new ThreadMatching(f).start(null);              // the failed check dropped the filters
-        Assert.Contains("Matching Engine fails, restart!", f.richTextBox1.Text);
-        Assert.False(File.Exists(f.dataDir + "b1.txt"));
-
-        f.script = null; f.init(null);
-        Assert.True(f.mainMenuToAPI.Library_button1_Click() && f.mainMenuToAPI.Library_button2_Click());
-        new ThreadMatching(f).start(null);
+        new ThreadMatching(f).start(null);              // the failed checks kept the filters
         string[] b1 = File.ReadAllLines(f.dataDir + "b1.txt");
         Assert.Single(b1);
         Assert.StartsWith("a_000000\ta.flv\t" + c.Dir + "src/\t", b1[0]);

@@ -75,6 +75,8 @@ public class TaggingTests
         ImageTaggingArea t=tagging();
         Assert.True(t.setSourceImage(save(white(64, 64), "plain.png")));
         Assert.Equal(0, t.getAreas().getN());
+        Assert.True(t.setKeyImage(save(white(40, 40), "plainkey.png")));
+        Assert.False(t.train50());                  // a key with no dark cell does not train
         Assert.False(t.setKeyImage(Path.Combine(Path.GetTempPath(), "no-such-key.png")));
         Assert.False(t.setSourceImage(Path.Combine(Path.GetTempPath(), "no-such-source.png")));
         Assert.Equal(0, t.getAreas().getN());

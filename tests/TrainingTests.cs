@@ -54,13 +54,16 @@ public class TrainingTests : IDisposable
     public void TCodeZeroDoesNotSaveAndSaveDeleteCarryOver()
     {
         string[] f = First();
+        string chosen = Path.Combine(dir, "chosen.dat");
         MatchingEngineTraining80 t = New();
         Assert.True(t.train(f[0], f[1], 0));
-        Assert.False(New().isTrained());
-        Assert.True(t.saveNFTraining("", 0));
+        Assert.True(t.saveNFTraining(chosen, 0));
+        Assert.False(New().isTrained());                // neither wrote the default file
         MatchingEngineTraining80 loaded = New();
+        Assert.True(loaded.loadNFTraining(chosen, 0));
         Assert.Equal(168, loaded.getAbmtga().getYMax(1, 700));
         Assert.Equal(140 * 200 / 460 * 120 / 100, loaded.getAbmtga1().getYMax(1, 700));
+        Assert.True(t.train(f[0], f[1], 1) && New().isTrained());
         Assert.True(t.DeleteTrainAndSave());
         Assert.False(New().isTrained());
     }

@@ -166,12 +166,12 @@ namespace Peldador.TransApplet80.MatchingEngineTraining80
 
         public bool saveNFTraining(string filename, int iCode)
         {
-            return abmbln.quickLoad.saveDataStructure();
+            return abmbln.quickLoad.saveDataStructure(filename);
         }
         
         public bool loadNFTraining(string filename, int iCode)
         {
-            return abmbln.quickLoad.loadDataStructure();
+            return abmbln.quickLoad.loadDataStructure(filename);
         }
 
         internal void appendText(string s)

@@ -259,11 +259,6 @@ namespace VideoFinderLite2010
             if (f.gui.canPrint) f.appendText("3. Check !\n");
             if (!library_Matching_1_N_check())
             {
-                // Both matching filters are dropped after any failed check. Matching cannot run
-                // again until they are created again.
-                f.script.bioFilter = null;
-                f.script.neuralFilter = null;
-                System.GC.Collect();
                 return false;
             }
 
@@ -355,11 +350,10 @@ namespace VideoFinderLite2010
             f.richTextBox2.Append("===========================================================" + '\r' + "\n");
             f.richTextBox2.Append(f.script.results_1N.toStringTextFile() + '\r' + "\n");
 
-            // The status of the first file set is overwritten. Only the result of the second file
-            // decides the return value.
+            // Both file sets are written; a failure of either decides the return value.
             status = createFile(key, b1File);
 
-            status = createFile_B2(b2File);
+            status = createFile_B2(b2File) && status;
 
             return status;
         }
@@ -550,13 +544,13 @@ namespace VideoFinderLite2010
 
         /// <summary>
         /// Writes the text results to b1File, plus .htm and .html files that share its base name.
-        /// The path must contain a dot, or Substring throws.
+        /// A file name without an extension gets them added to the whole path.
         /// </summary>
         private bool createFile(string key, string b1File)
         {       
             bool status=false;
 
-            int p_01 = b1File.LastIndexOf(".");
+            int p_01 = b1File.Length - Path.GetExtension(b1File).Length;
 
             string resultsHtmlFile1 = b1File.Substring(0, p_01) + ".htm";
             string resultsHtmlFile2 = b1File.Substring(0, p_01) + ".html";

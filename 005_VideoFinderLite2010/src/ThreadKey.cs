@@ -62,13 +62,18 @@ namespace VideoFinderLite2010
             f.keyLib = myObj.getVideoFrameSignatureLibrary(VideoFilePath);
 
             // A null library means the clip gave no signatures, so nothing is saved or printed.
-            if (f.keyLib == null) return;
+            if (f.keyLib == null)
+            {
+                myObj.free();
+                return;
+            }
 
             bool bSuccess =f.keyLib.backup(f.dataDir + f.keyFileName);
 
             if (!bSuccess)
             {
                 f.appendText("Key Lib: Save to "+f.keyFileName + " Fails!\n");
+                myObj.free();
             }
             else
             {                
@@ -76,8 +81,8 @@ namespace VideoFinderLite2010
                 if (f.canPrint) f.keyLib.print();
                 f.appendText("Save signatures to " + f.dataDir + f.keyFileName + "\n");
              
-                // The native library and the form reference are released only on a successful
-                // save. After this point the instance cannot run again, because f is null.
+                // The form reference is released only on a successful save. After this point the
+                // instance cannot run again, because f is null.
                 myObj.free();
                 myObj = null;
                 f = null;
@@ -109,8 +114,8 @@ namespace VideoFinderLite2010
 
         /// <summary>
         /// Decodes the key clip one step at a time, normalizes each image to normalizedW by
-        /// normalizedH, and saves it. It returns false only on the checks inside the loop. An
-        /// exception is reported and still returns true.
+        /// normalizedH, and saves it. It returns false on the checks inside the loop, and on an
+        /// exception, which is reported.
         /// </summary>
         internal bool add_Key() 
         {
@@ -249,6 +254,7 @@ namespace VideoFinderLite2010
                     string filename = f.keyToImageDir + f.h80.getIDFromFileName(ImageFile) + "_" + getIDNumber(i) + ".jpg";
                     
                     bool status = saveCurrentImage(bTemp, filename);
+                    bTemp.Dispose();
 
                     if (!status)
                     {
@@ -279,13 +285,15 @@ namespace VideoFinderLite2010
             {
                 // stop
                 f.appendText(e.Message);
+                bSuccess = false;
             }
             catch (Exception e)
             {
                 f.appendText(e.ToString());
+                bSuccess = false;
             }
 
-            return true;
+            return bSuccess;
         }
 
         private bool saveCurrentImage(Bitmap bTemp, string fileName)

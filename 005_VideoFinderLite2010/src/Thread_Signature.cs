@@ -70,7 +70,10 @@ namespace VideoFinderLite2010
             singleLib = myObj.getVideoFrameSignatureLibrary(sTmp);
 
             if (singleLib == null)
+            {
+                myObj.free();
                 return false;
+            }
 
             // fi.Name keeps the extension, so "clip.avi" is saved as "clip.avi.txt".
             FileInfo fi = new FileInfo(sTmp);
@@ -81,6 +84,7 @@ namespace VideoFinderLite2010
             {
                 f.appendText("Reference Library: Save to " +
                             f.sourceFileName + " Fails!\n");
+                myObj.free();
                 return false;
             }
 
@@ -102,6 +106,7 @@ namespace VideoFinderLite2010
         catch (Exception ex)
         {
             f.appendText(ex.ToString() + "\n");
+            if (myObj != null) myObj.free();
             return false;
         }
 

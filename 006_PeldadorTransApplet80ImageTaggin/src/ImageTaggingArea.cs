@@ -205,6 +205,10 @@ internal class ImageTaggingAreaLayerLow: ImageTaggingAreaLayerData
             }
         try
             {
+            if(bSource!=null)
+                {
+                bSource.Dispose();
+                }
             bSource=null;
             bSource=new Bitmap(sSource);
             }
@@ -515,14 +519,15 @@ internal class ImageTaggingAreaLayerLow: ImageTaggingAreaLayerData
             appendText("1:1 Tagging. Step 6. training array. \n ");
             }
         // Passes the key array, which may be longer than key_h*key_w after reduction, along with
-        // its current height and width. "Training End!" is written only for a non-negative status.
+        // its current height and width. "Training End!" is written, and true returned, only for a
+        // non-negative status.
         long status=nnInterface.entryPoint(1, 1, keyArray, key_h, key_w, 0);
         if(status>=0)
             {
             appendText("Training End!\n");
             }
         neuralNetFilter.setAdditionalParameter(0, 0, 0);
-        return true;
+        return status>=0;
         }
     public Results_1N getAOI1()
         { return neuralNetFilter.getAOI11(bSource); }

@@ -78,9 +78,8 @@ namespace Peldador.TransApplet80.ScoreEngine
             {
                 v1 = c1.getSignatureAttributes(i);
                 v2 = c2.getSignatureAttributes(i);
-                // Keeps the largest single-attribute difference rather than a sum, so one very
-                // different attribute sets the whole distance.
-                v = Math.Max(v, L1_distance(v1, v2));
+                // The L1 distance: the sum of the attribute differences.
+                v += L1_distance(v1, v2);
 
             }
             return v;
@@ -137,6 +136,8 @@ namespace Peldador.TransApplet80.ScoreEngine
 
                 if (rtn)
                     msg.appendText("Library loaded!\n");
+                else
+                    return false;
             }
 
             catch (Exception e)

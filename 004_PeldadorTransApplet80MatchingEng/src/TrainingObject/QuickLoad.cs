@@ -6,8 +6,8 @@ using Peldador.TransApplet80.DataStructureNF80;
 namespace Peldador.TransApplet80.MatchingEngineTraining80.TrainingObject
 {
     /// <summary>
-    /// Saves the layer's four bound tables to one fixed file next to the running program and
-    /// loads them back (the layer loads it at start-up).
+    /// Saves the layer's four bound tables to a file, by default one fixed file next to the running
+    /// program, and loads them back (the layer loads the default one at start-up).
     /// </summary>
     class QuickLoad
     {
@@ -21,6 +21,11 @@ namespace Peldador.TransApplet80.MatchingEngineTraining80.TrainingObject
         }
 
         internal bool saveDataStructure()
+        {
+            return saveDataStructure(fileName);
+        }
+
+        internal bool saveDataStructure(string fileName)
         {
             try
             {
@@ -40,6 +45,11 @@ namespace Peldador.TransApplet80.MatchingEngineTraining80.TrainingObject
         /// False, with no message, when nothing was saved yet.
         /// </summary>
         internal bool loadDataStructure()
+        {
+            return loadDataStructure(fileName);
+        }
+
+        internal bool loadDataStructure(string fileName)
         {
             if (!File.Exists(fileName))
                 return false;
