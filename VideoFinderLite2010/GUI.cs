@@ -41,7 +41,7 @@ namespace VideoFinderLite2010
         /// Shared by the key, source and result previews, so it only ever holds the last frame
         /// loaded; each picture box keeps its own bitmap reference.
         /// </summary>
-        private Bitmap bMapKey = null;
+        private Bitmap bMapPreview = null;
 
         public GUI(MainForm f1)
         {
@@ -68,12 +68,12 @@ namespace VideoFinderLite2010
                 f.textBox2.Text = cDir;
 
                 bool b;
-                b = searachSource2(cDir);
+                b = searchSource2(cDir);
                 if (!b)
                     return false;
                 // The preview runs only after the list is set, because it reads the list's current
                 // path.
-                b = diaplySourceImage();
+                b = displaySourceImage();
                 return b;
             }
             catch (Exception e)
@@ -92,10 +92,10 @@ namespace VideoFinderLite2010
             {
                 f.textBox2.Text = cDir;
                 bool b;
-                b = searachSource2(cDir);
+                b = searchSource2(cDir);
                 if (!b)
                     return false;
-                b = diaplySourceImage();
+                b = displaySourceImage();
                 return b;
             }
             catch (Exception e)
@@ -108,7 +108,7 @@ namespace VideoFinderLite2010
         /// Two passes over the folder: the first fills imageAbsoultePath, the second fills the
         /// browse list; both must succeed.
         /// </summary>
-        private bool searachSource2(String cDir)
+        private bool searchSource2(String cDir)
         {
             try
             {
@@ -161,7 +161,7 @@ namespace VideoFinderLite2010
                 b = librarySource2(cDir);
                 if (!b)
                     return false;
-                b = diaplyKeyImage();
+                b = displayKeyImage();
                 return b;
             }
             catch (Exception e)
@@ -179,7 +179,7 @@ namespace VideoFinderLite2010
                 b = librarySource2(cDir);
                 if (!b)
                     return false;
-                b = diaplyKeyImage();
+                b = displayKeyImage();
                 return b;
 
             }
@@ -238,13 +238,13 @@ namespace VideoFinderLite2010
             {
                 // Cleared first so that a failed load does not leave the previous bitmap in the
                 // field.
-                bMapKey = null;
+                bMapPreview = null;
 
-                bMapKey = new Bitmap(fileName);
+                bMapPreview = new Bitmap(fileName);
 
-                f.pictureBox1.Image = bMapKey;
+                f.pictureBox1.Image = bMapPreview;
                 f.textBox1.Text = fileName;
-                f.appendText("Display Key Segment:\n " + fileName + ". [" + bMapKey.Width + " , " + bMapKey.Height + "].\n");
+                f.appendText("Display Key Segment:\n " + fileName + ". [" + bMapPreview.Width + " , " + bMapPreview.Height + "].\n");
 
             }
             catch
@@ -260,7 +260,7 @@ namespace VideoFinderLite2010
         /// Opens the current key clip and shows its first frame; the frames go into the temp folder
         /// under the software folder.
         /// </summary>
-        public bool diaplyKeyImage()
+        public bool displayKeyImage()
         {
             try
             {
@@ -278,18 +278,18 @@ namespace VideoFinderLite2010
                 }
 
                 // display the first image in the video
-                bMapKey = null;
+                bMapPreview = null;
                 // advance is called once before currentItem, so the frame shown is the first one,
                 // not a blank start state.
                 f.guiVideoKey.advance();
-                bMapKey = f.guiVideoKey.currentItem();
+                bMapPreview = f.guiVideoKey.currentItem();
 
                 // A null frame returns false without a message, unlike the result preview.
-                if (bMapKey == null)
+                if (bMapPreview == null)
                 {
                     return false;
                 }
-                f.pictureBox1.Image = bMapKey;
+                f.pictureBox1.Image = bMapPreview;
             }
             catch (Exception e)
             {
@@ -300,7 +300,7 @@ namespace VideoFinderLite2010
             return true;
         }
 
-        public bool diaplySourceImage()
+        public bool displaySourceImage()
         {
             try
             {
@@ -316,15 +316,15 @@ namespace VideoFinderLite2010
                 }
 
                 // display the first image in the video
-                bMapKey = null;
+                bMapPreview = null;
                 f.guiVideoSource.advance();
-                bMapKey = f.guiVideoSource.currentItem();
+                bMapPreview = f.guiVideoSource.currentItem();
 
-                if (bMapKey == null)
+                if (bMapPreview == null)
                 {
                     return false;
                 }
-                f.pictureBox2.Image = bMapKey;
+                f.pictureBox2.Image = bMapPreview;
             }
             catch (Exception e)
             {
@@ -339,7 +339,7 @@ namespace VideoFinderLite2010
         /// Called by the matching thread once the results list is built; the error messages go to
         /// the form's text area.
         /// </summary>
-        public bool diaplyResultImage()
+        public bool displayResultImage()
         {
             try
             {
@@ -355,16 +355,16 @@ namespace VideoFinderLite2010
                 }
 
                 // display the first image in the video
-                bMapKey = null;
+                bMapPreview = null;
                 f.guiVideoResults.advance();
-                bMapKey = f.guiVideoResults.currentItem();
+                bMapPreview = f.guiVideoResults.currentItem();
 
-                if (bMapKey == null)
+                if (bMapPreview == null)
                 {
                     f.appendText("Get result video picture fails!\n");
                     return false;
                 }
-                f.pictureBox3.Image = bMapKey;
+                f.pictureBox3.Image = bMapPreview;
             }
             catch (Exception e)
             {
@@ -381,8 +381,8 @@ namespace VideoFinderLite2010
         /// </summary>
         internal bool getSourcedata_FromSignatureLibrary()
         {
-            Peldador.TransApplet80.ImageSignaturList80.ImageSignatureList libraryGUI;
-            Peldador.TransApplet80.ImageSignature80.ImageSignature80 imageLibrary;
+            Peldador.TransApplet80.ImageSignaturList80.ImageSignatureList signatureList;
+            Peldador.TransApplet80.ImageSignature80.ImageSignature80 signature;
 
             MyArray visitedFile;
 
@@ -392,8 +392,8 @@ namespace VideoFinderLite2010
                 if (canPrint)
                     f.appendText(f.script.imageLibrary.toString() + "\n");
 
-                libraryGUI = f.script.imageLibrary.getList();
-                if (libraryGUI == null)
+                signatureList = f.script.imageLibrary.getList();
+                if (signatureList == null)
                 {
                     f.appendText("Source Image Library fails! \n");
                     return false;
@@ -411,17 +411,17 @@ namespace VideoFinderLite2010
                 String imagePath;
 
                 // Reset is needed because the list may already have been walked.
-                libraryGUI.Reset();
-                while (!libraryGUI.EndOfList())
+                signatureList.Reset();
+                while (!signatureList.EndOfList())
                 {
-                    imageLibrary = libraryGUI.CurrentItem();
-                    if (imageLibrary == null)
+                    signature = signatureList.CurrentItem();
+                    if (signature == null)
                     {
                         f.appendText("Key Image Signature fails! \n");
                         return false;
                     }
 
-                    imagePath = imageLibrary.getImagePath() + imageLibrary.getImageName();
+                    imagePath = signature.getImagePath() + signature.getImageName();
 
                     if (canPrint)
                         f.appendText(imagePath + "\n");
@@ -449,7 +449,7 @@ namespace VideoFinderLite2010
                         n++;
                         visitedFile.setElement(imagePath);
                     }
-                    libraryGUI.Advance();
+                    signatureList.Advance();
                 }
 
                 // Zero means the library held no entries or none whose file still exists.
@@ -469,17 +469,17 @@ namespace VideoFinderLite2010
                 visitedFile = new MyArray(); valid = true;
                 int j = 0;
 
-                libraryGUI.Reset();
-                while (!libraryGUI.EndOfList())
+                signatureList.Reset();
+                while (!signatureList.EndOfList())
                 {
-                    imageLibrary = libraryGUI.CurrentItem();
-                    if (imageLibrary == null)
+                    signature = signatureList.CurrentItem();
+                    if (signature == null)
                     {
                         f.appendText("Key Image Signature fails! \n");
                         return false;
                     }
 
-                    imagePath = imageLibrary.getImagePath() + imageLibrary.getImageName();
+                    imagePath = signature.getImagePath() + signature.getImageName();
 
                     int i = visitedFile.find(imagePath);
 
@@ -501,7 +501,7 @@ namespace VideoFinderLite2010
                         j++;
 
                     }
-                    libraryGUI.Advance();
+                    signatureList.Advance();
                 }
 
                 f.appendText("Source Clips loading Completed!\n");
@@ -519,8 +519,8 @@ namespace VideoFinderLite2010
         /// </summary>
         internal bool getKeydata_FromSignatureLibrary()
         {
-            Peldador.TransApplet80.ImageSignaturList80.ImageSignatureList libraryGUI;
-            Peldador.TransApplet80.ImageSignature80.ImageSignature80 imageLibrary;
+            Peldador.TransApplet80.ImageSignaturList80.ImageSignatureList signatureList;
+            Peldador.TransApplet80.ImageSignature80.ImageSignature80 signature;
 
             MyArray visitedFile;
 
@@ -530,8 +530,8 @@ namespace VideoFinderLite2010
                 if (canPrint)
                     f.appendText(f.keyLib.toString() + "\n");
 
-                libraryGUI = f.keyLib.getList();
-                if (libraryGUI == null)
+                signatureList = f.keyLib.getList();
+                if (signatureList == null)
                 {
                     f.appendText("Source Image Library fails! \n");
                     return false;
@@ -548,17 +548,17 @@ namespace VideoFinderLite2010
                 int n = 0;
                 String imagePath;
 
-                libraryGUI.Reset();
-                while (!libraryGUI.EndOfList())
+                signatureList.Reset();
+                while (!signatureList.EndOfList())
                 {
-                    imageLibrary = libraryGUI.CurrentItem();
-                    if (imageLibrary == null)
+                    signature = signatureList.CurrentItem();
+                    if (signature == null)
                     {
                         f.appendText("Key Image Signature fails! \n");
                         return false;
                     }
 
-                    imagePath = imageLibrary.getImagePath() + imageLibrary.getImageName();
+                    imagePath = signature.getImagePath() + signature.getImageName();
                     int i = visitedFile.find(imagePath);
 
                     if (!System.IO.File.Exists(imagePath))
@@ -573,7 +573,7 @@ namespace VideoFinderLite2010
                         n++;
                         visitedFile.setElement(imagePath);
                     }
-                    libraryGUI.Advance();
+                    signatureList.Advance();
                 }
 
                 if (n == 0)
@@ -590,17 +590,17 @@ namespace VideoFinderLite2010
                 visitedFile = new MyArray(); valid = true;
                 int j = 0;
 
-                libraryGUI.Reset();
-                while (!libraryGUI.EndOfList())
+                signatureList.Reset();
+                while (!signatureList.EndOfList())
                 {
-                    imageLibrary = libraryGUI.CurrentItem();
-                    if (imageLibrary == null)
+                    signature = signatureList.CurrentItem();
+                    if (signature == null)
                     {
                         f.appendText("Key Image Signature fails! \n");
                         return false;
                     }
 
-                    imagePath = imageLibrary.getImagePath() + imageLibrary.getImageName();
+                    imagePath = signature.getImagePath() + signature.getImageName();
                     int i = visitedFile.find(imagePath);
 
 
@@ -619,7 +619,7 @@ namespace VideoFinderLite2010
                         j++;
 
                     }
-                    libraryGUI.Advance();
+                    signatureList.Advance();
                 }
 
                 // The message says source clips, the same as the source loader, though this fills

@@ -162,7 +162,7 @@ namespace VideoFinderLite2010
             if (!mainMenuToAPI.library_loadAddLibList(files) || !gui.getSourcedata_FromSignatureLibrary()) return false;
             guiSource.setInput(inputModuleSource.getTheList(gui.imageAbsoultePath));
             guiSource.setLists();
-            return guiSource.Button_First(false) && gui.diaplySourceImage();
+            return guiSource.Button_First(false) && gui.displaySourceImage();
         }
 
         internal void appendText(string s)

@@ -128,7 +128,7 @@ namespace VideoFinderLite2010
                 }
                 f.guiSource.setLists();
                 f.guiSource.Button_First(false);
-                f.gui.diaplySourceImage();
+                f.gui.displaySourceImage();
             }
             catch (Exception e)
             {
@@ -197,7 +197,7 @@ namespace VideoFinderLite2010
                 f.guiKey.Button_First(false);
                 f.sKey = f.guiKey.getCurrentImagePath();
 
-                f.gui.diaplyKeyImage();
+                f.gui.displayKeyImage();
             }
             catch (Exception e)
             {
@@ -733,7 +733,7 @@ namespace VideoFinderLite2010
                 }
                 f.guiSource.setLists();
                 f.guiSource.Button_First(false);
-                f.gui.diaplySourceImage();
+                f.gui.displaySourceImage();
             }
             catch (Exception e)
             {

@@ -45,7 +45,7 @@ namespace VideoFinderLite2010
                 f.guiResults.setLists();
                 f.guiResults.Button_First(false);
 
-                f.gui.diaplyResultImage();
+                f.gui.displayResultImage();
             }
         }
     }
