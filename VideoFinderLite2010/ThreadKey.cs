@@ -28,7 +28,7 @@ namespace VideoFinderLite2010
 
         internal ImagePreProcessing80 ipp80;
 
-        private VideoFrameSignatureLibrary myObj = null;
+        private VideoFrameSignatureLibrary frameLibrary = null;
 
         internal int normalizedW = 320, normalizedH = 240;
 
@@ -53,18 +53,18 @@ namespace VideoFinderLite2010
 
             // Drops any earlier library object before building a new one, so a failed build never
             // leaves a stale one in place.
-            myObj = null;
+            frameLibrary = null;
 
-            myObj = new VideoFrameSignatureLibrary(f.richTextBox1,f.pictureBox1, (ImageSignatureFilter)f.script.signatureFilter);
+            frameLibrary = new VideoFrameSignatureLibrary(f.richTextBox1,f.pictureBox1, f.script.signatureFilter);
 
             f.keyLib = null;
 
-            f.keyLib = myObj.getVideoFrameSignatureLibrary(VideoFilePath);
+            f.keyLib = frameLibrary.getVideoFrameSignatureLibrary(VideoFilePath);
 
             // A null library means the clip gave no signatures, so nothing is saved or printed.
             if (f.keyLib == null)
             {
-                myObj.free();
+                frameLibrary.free();
                 return;
             }
 
@@ -73,7 +73,7 @@ namespace VideoFinderLite2010
             if (!bSuccess)
             {
                 f.appendText("Key Lib: Save to "+f.keyFileName + " Fails!\n");
-                myObj.free();
+                frameLibrary.free();
             }
             else
             {                
@@ -83,8 +83,8 @@ namespace VideoFinderLite2010
              
                 // The form reference is released only on a successful save. After this point the
                 // instance cannot run again, because f is null.
-                myObj.free();
-                myObj = null;
+                frameLibrary.free();
+                frameLibrary = null;
                 f = null;
                 System.GC.Collect(); 
             }            
@@ -95,8 +95,6 @@ namespace VideoFinderLite2010
         /// </summary>
         public void startImages(object oNotUsed)
         {
-            string VideoFilePath = f.guiKey.getCurrentImagePath();
-
             bool bSuccess = add_Key();
 
             if (!bSuccess)
@@ -123,20 +121,20 @@ namespace VideoFinderLite2010
             bool canPrint = f.canPrint;
             try
             {
-                string ImageDBFileName = ""; 
+                string VideoFilePath = ""; 
 
                 ipp80 = new ImagePreProcessing80(f.richTextBox1);
                
-                ImageDBFileName = f.guiKey.getCurrentImagePath();
+                VideoFilePath = f.guiKey.getCurrentImagePath();
 
                 // Frees the previous video reader before replacing it, so only one decoder stays
                 // open at a time.
                 if (f.guiVideoKey != null) f.guiVideoKey.free();
                 f.guiVideoKey = null;
-                f.guiVideoKey = new Peldador.TransApplet80.FlvInputB80.FlvInputB80(ImageDBFileName, f.richTextBox1);
+                f.guiVideoKey = new Peldador.TransApplet80.FlvInputB80.FlvInputB80(VideoFilePath, f.richTextBox1);
                 // The null path is tested after the reader is built, so the reader's constructor
                 // is what receives a null path.
-                if (ImageDBFileName == null)
+                if (VideoFilePath == null)
                 {
                     f.appendText("Please Select A Key Video Clip!\n");
                     return false;
@@ -244,9 +242,7 @@ namespace VideoFinderLite2010
                     if (canPrint) f.appendText("get signature\n");
 
                     // only for key
-                    string ImagePath = ImageDBFileName;
-                    string dir1 = f.h80.getDirectory(ImagePath);
-                    string ImageFile = f.h80.getFileName(ImagePath);
+                    string ImageFile = f.h80.getFileName(VideoFilePath);
 
 
                     // The file name is the clip ID, an underscore and a six-digit index. For

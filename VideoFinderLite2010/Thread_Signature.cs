@@ -16,7 +16,7 @@ namespace VideoFinderLite2010
   class Thread_Signature
   {
     private MainForm f;
-    private VideoFrameSignatureLibrary myObj = null; 
+    private VideoFrameSignatureLibrary frameLibrary = null; 
     
     public Thread_Signature(MainForm f1)
     {
@@ -55,28 +55,27 @@ namespace VideoFinderLite2010
 
     internal ImageLibrary singleLib = null;
     
-    internal bool add_Source(string sTmp, int iTmp)
+    internal bool add_Source(string videoFilePath, int videoIndex)
     {
         try
         {
-            f.init(sTmp);
+            f.init(videoFilePath);
 
-            myObj = null;
-            myObj = new VideoFrameSignatureLibrary(
+            frameLibrary = null;
+            frameLibrary = new VideoFrameSignatureLibrary(
                         f.richTextBox1, f.pictureBox2,
-                        (ImageSignatureFilter)
-                            f.script.signatureFilter);
+                        f.script.signatureFilter);
 
-            singleLib = myObj.getVideoFrameSignatureLibrary(sTmp);
+            singleLib = frameLibrary.getVideoFrameSignatureLibrary(videoFilePath);
 
             if (singleLib == null)
             {
-                myObj.free();
+                frameLibrary.free();
                 return false;
             }
 
             // fi.Name keeps the extension, so "clip.avi" is saved as "clip.avi.txt".
-            FileInfo fi = new FileInfo(sTmp);
+            FileInfo fi = new FileInfo(videoFilePath);
 
             bool b2 = singleLib.backup(f.dataDir + "lib1\\" + fi.Name + ".txt");
 
@@ -84,7 +83,7 @@ namespace VideoFinderLite2010
             {
                 f.appendText("Reference Library: Save to " +
                             f.sourceFileName + " Fails!\n");
-                myObj.free();
+                frameLibrary.free();
                 return false;
             }
 
@@ -100,13 +99,13 @@ namespace VideoFinderLite2010
             singleLib = null;
 
 
-            myObj.free();
-            myObj = null;
+            frameLibrary.free();
+            frameLibrary = null;
         }
         catch (Exception ex)
         {
             f.appendText(ex.ToString() + "\n");
-            if (myObj != null) myObj.free();
+            if (frameLibrary != null) frameLibrary.free();
             return false;
         }
 
