@@ -78,7 +78,7 @@ namespace VideoFinderLite2010
         /// find the existing results
         /// </summary>
         /// <param name="newElement">the result</param>        
-        private int finElement(TheElement newElement)
+        private int findElement(TheElement newElement)
         {
             int i;
             if (N <= 0) return -1;
@@ -113,12 +113,10 @@ namespace VideoFinderLite2010
             {
                 // Scores are decimal integer strings; "5" plus "7" stores "12". A non-numeric or
                 // empty score fails the parse and leaves the stored score unchanged.
-                long O = long.Parse(theArray[index].theScore);
-                // This local N hides the element count field inside this method only.
-                long N = long.Parse(newElement.theScore);
-                long OplusN = O + N;
+                long oldScore = long.Parse(theArray[index].theScore);
+                long newScore = long.Parse(newElement.theScore);
 
-                theArray[index].theScore = OplusN + "";
+                theArray[index].theScore = (oldScore + newScore) + "";
             }
             catch (Exception ex)
             {
@@ -137,7 +135,7 @@ namespace VideoFinderLite2010
         {
             try
             {
-                int i = finElement(newElement);
+                int i = findElement(newElement);
 
                 // A negative index means the name is not stored yet, so it is added as a new
                 // element rather than merged.
