@@ -22,7 +22,7 @@ namespace VideoFinderLite2010
         /// <summary>
         /// The detailed matching log (written to b2.txt).
         /// </summary>
-        internal StringBuilder richTextBox2 = new StringBuilder();
+        internal StringBuilder matchingLog = new StringBuilder();
 
         // folders end with a separator
         internal string softwareDir, dataDir, keyToImageDir;

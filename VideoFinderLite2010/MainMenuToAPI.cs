@@ -271,8 +271,8 @@ namespace VideoFinderLite2010
 
             Results_1N results_Video_1_to_N = new Results_1N(f.richTextBox1);
 
-            // richTextBox2 is the text file for the matching results
-            f.richTextBox2 = new StringBuilder();
+            // matchingLog is the text file for the matching results
+            f.matchingLog = new StringBuilder();
 
             bool status = true;
 
@@ -295,7 +295,7 @@ namespace VideoFinderLite2010
                     f.keyLib.getList().Advance();
                     // Each key frame gets a heading in the detailed log, even when it is later
                     // skipped as dark.
-                    f.richTextBox2.Append('\r' + "\n" + i + ". " + f.script.imageSignature.getID() + '\r' + "\n");
+                    f.matchingLog.Append('\r' + "\n" + i + ". " + f.script.imageSignature.getID() + '\r' + "\n");
 
                     // check
                     if (!library_Matching_1_N_checkCurrentSignature()) return false;
@@ -347,8 +347,8 @@ namespace VideoFinderLite2010
             // sorted before they are written.
             f.script.results_1N = f.script.results_1N.sort();
 
-            f.richTextBox2.Append("===========================================================" + '\r' + "\n");
-            f.richTextBox2.Append(f.script.results_1N.toStringTextFile() + '\r' + "\n");
+            f.matchingLog.Append("===========================================================" + '\r' + "\n");
+            f.matchingLog.Append(f.script.results_1N.toStringTextFile() + '\r' + "\n");
 
             // Both file sets are written; a failure of either decides the return value.
             status = createFile(key, b1File);
@@ -443,7 +443,7 @@ namespace VideoFinderLite2010
                 results_Video_1_to_N.addH(hC[i]);
             }
 
-            f.richTextBox2.Append(resultsCurrent.toStringTextFile() + '\r' + "\n");
+            f.matchingLog.Append(resultsCurrent.toStringTextFile() + '\r' + "\n");
 
             return true;
         }
@@ -586,7 +586,7 @@ namespace VideoFinderLite2010
         }
 
         /// <summary>
-        /// Saves the detailed per-frame log built up in richTextBox2.
+        /// Saves the detailed per-frame log built up in matchingLog.
         /// </summary>
         private bool createFile_B2(string b1File)
         {
@@ -594,7 +594,7 @@ namespace VideoFinderLite2010
 
             try
             {
-                status = f.h80.saveFile(b1File, f.richTextBox2.ToString());
+                status = f.h80.saveFile(b1File, f.matchingLog.ToString());
                 if (!status)
                 {
                     f.appendText(b1File + " creation fails!\n");
