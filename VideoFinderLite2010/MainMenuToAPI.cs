@@ -73,9 +73,7 @@ namespace VideoFinderLite2010
 
         public bool setting_ImageFinderLite()
         {
-            bool bSuccess = f.script.tranAppletPara.setImageFinderLite(f.script.imagePreProcessingFilter, f.script.imageProcessingFilter, f.script.reductionFilter, f.script.signatureFilter);
-
-            return bSuccess;
+            return f.script.tranAppletPara.setImageFinderLite(f.script.imagePreProcessingFilter, f.script.imageProcessingFilter, f.script.reductionFilter, f.script.signatureFilter);
         }
 
         /// <summary>
@@ -550,10 +548,10 @@ namespace VideoFinderLite2010
         {       
             bool status=false;
 
-            int p_01 = b1File.Length - Path.GetExtension(b1File).Length;
+            int extensionStart = b1File.Length - Path.GetExtension(b1File).Length;
 
-            string resultsHtmlFile1 = b1File.Substring(0, p_01) + ".htm";
-            string resultsHtmlFile2 = b1File.Substring(0, p_01) + ".html";
+            string resultsHtmlFile1 = b1File.Substring(0, extensionStart) + ".htm";
+            string resultsHtmlFile2 = b1File.Substring(0, extensionStart) + ".html";
 
             string s1=f.script.results_1N.toStringTextFile();
             string s2=f.script.results_1N.toStringHtmlFile1(key);
@@ -588,20 +586,20 @@ namespace VideoFinderLite2010
         /// <summary>
         /// Saves the detailed per-frame log built up in matchingLog.
         /// </summary>
-        private bool createFile_B2(string b1File)
+        private bool createFile_B2(string b2File)
         {
             bool status = false;
 
             try
             {
-                status = f.h80.saveFile(b1File, f.matchingLog.ToString());
+                status = f.h80.saveFile(b2File, f.matchingLog.ToString());
                 if (!status)
                 {
-                    f.appendText(b1File + " creation fails!\n");
+                    f.appendText(b2File + " creation fails!\n");
                     return false;
                 }
-                f.appendText(b1File + " has been created!\n");
-                f.h80.openFile(b1File);
+                f.appendText(b2File + " has been created!\n");
+                f.h80.openFile(b2File);
 
             }
             catch (Exception e)
