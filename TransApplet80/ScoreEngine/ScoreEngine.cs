@@ -21,28 +21,28 @@ namespace Peldador.TransApplet80.ScoreEngine
         public int getScore(ImageSignature80.ImageSignature80 sig, Helper80.Helper80 msg)
         {
             h80 = msg;
-            int rating = computing(sig);
+            int distance = getMinimalDistance(sig);
 
             // A smaller distance gives a higher score, from 85 for under 5 down to 30 for 50 or
             // more.
-            if (rating < 5)
+            if (distance < 5)
                 return 85;
-            else if (rating < 10)
+            else if (distance < 10)
                 return 80;
-            else if (rating < 20)
+            else if (distance < 20)
                 return 70;
-            else if (rating < 30)
+            else if (distance < 30)
                 return 60;
-            else if (rating < 40)
+            else if (distance < 40)
                 return 50;
-            else if (rating < 50)
+            else if (distance < 50)
                 return 40;
             else return 30;
 
         }
 
 
-        private int computing(ImageSignature80.ImageSignature80 sig1)
+        private int getMinimalDistance(ImageSignature80.ImageSignature80 sig1)
         {
             // The list cursor is shared through the library, so it must be rewound before each
             // scan.
