@@ -139,8 +139,8 @@ namespace Peldador.TransApplet80.MatchingEngineTraining80.TrainingObject
             data.canPrint = p.a.canPrint;
             try
             {
-                data.y = data.readSignatures.read(templateFile);
-                data.y1 = data.readPairs.read(matchFile);
+                data.signatures = data.readSignatures.read(templateFile);
+                data.pairs = data.readPairs.read(matchFile);
             }
             catch (Exception e)
             {

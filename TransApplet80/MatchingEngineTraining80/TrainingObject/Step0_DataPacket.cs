@@ -18,10 +18,10 @@ namespace Peldador.TransApplet80.MatchingEngineTraining80.TrainingObject
         //---------------
         internal Peldador.TransApplet80.MatchingFile.MatchingFile readPairs;
         internal Peldador.TransApplet80.SignatureFile.SignatureFile readSignatures;
-        internal Peldador.TransApplet80.ImageSignature80.ImageSignature80 x;
-        internal ImageSignatureList y;
-        internal DataStructureNFMatchPair x1;
-        internal DataStructureNFMatchPairArray y1;
+        internal Peldador.TransApplet80.ImageSignature80.ImageSignature80 signature;
+        internal ImageSignatureList signatures;
+        internal DataStructureNFMatchPair pair;
+        internal DataStructureNFMatchPairArray pairs;
         //--------------------------------------
         internal long N;
         internal long N1;

@@ -25,9 +25,9 @@ namespace Peldador.TransApplet80.MatchingEngineTraining80.TrainingObject
         /// </summary>
         internal void init_pairs_dataStructure()
         {
-            this.data.N = this.data.y.getN();
-            this.data.M = this.data.y.getM();
-            this.data.N1 = this.data.y1.getN();
+            this.data.N = this.data.signatures.getN();
+            this.data.M = this.data.signatures.getM();
+            this.data.N1 = this.data.pairs.getN();
             this.data.tempList = new String[this.data.N1];   
         }
         internal void init_pairs_dataStructure2(int Ninterval, int Nsize)
@@ -75,66 +75,65 @@ namespace Peldador.TransApplet80.MatchingEngineTraining80.TrainingObject
 
             ImageSignature80.ImageSignature80 next;
 
-            // The inner loop needs its own copy of the list because data.y is walked by the outer
-            // loop, and both walks would otherwise share one cursor.
-            ImageSignatureList n = new ImageSignatureList(data.y.getM());//<== creates new list
+            // The inner loop needs its own copy of the list because data.signatures is walked by the
+            // outer loop, and both walks would otherwise share one cursor.
+            ImageSignatureList signatureCopy = new ImageSignatureList(data.signatures.getM());//<== creates new list
 
-            data.y.Reset();
-            while (!data.y.EndOfList())
+            data.signatures.Reset();
+            while (!data.signatures.EndOfList())
             {
-                n.InsertAfter(data.y.CurrentItem());
-                data.y.Advance();
+                signatureCopy.InsertAfter(data.signatures.CurrentItem());
+                data.signatures.Advance();
             }
-            //n1 is used for storing candidate names
-            String[] n1;
-            String currentName, n2, nextName;
+            String[] candidates;
+            String currentName, candidateName, nextName;
             
-            int N1 = 0;
+            int numberOfCandidates = 0;
 
             current_pair = 0;
-            data.y.Reset();
-            while (!data.y.EndOfList())
+            data.signatures.Reset();
+            while (!data.signatures.EndOfList())
             {
-                data.x = data.y.CurrentItem();
+                data.signature = data.signatures.CurrentItem();
                 n_match = 0;
                 // Clears the window every ten signatures so the progress text does not grow
                 // without limit.
                 if (current_pair % 10 == 0)
                     data.msg.setText("");
-                data.msg.appendText(current_pair + ": " + data.x.getImageName() + "\n");
-                currentName = data.x.getImageName();
-                // Only names listed against the current image in y1 are looked for, so a signature
-                // with no entry there records no pair.
-                n1 = getCandidateList(currentName);
+                data.msg.appendText(current_pair + ": " + data.signature.getImageName() + "\n");
+                currentName = data.signature.getImageName();
+                // Only names listed against the current image in pairs are looked for, so a
+                // signature with no entry there records no pair.
+                candidates = getCandidateList(currentName);
 
-                N1 = n1.Length;
+                numberOfCandidates = candidates.Length;
                 if(data.canPrint)
-                    data.msg.appendText("\tK = " + N1 + "\n");
-                for (int l = 0; l < N1; l++)
+                    data.msg.appendText("\tK = " + numberOfCandidates + "\n");
+                for (int l = 0; l < numberOfCandidates; l++)
                 {
-                    n2 = n1[l];
+                    candidateName = candidates[l];
                     k = 0;
-                    n.Reset();
-                    while (!n.EndOfList())
+                    signatureCopy.Reset();
+                    while (!signatureCopy.EndOfList())
                     {
-                        next = n.CurrentItem();
+                        next = signatureCopy.CurrentItem();
                         nextName = next.getImageName();
                         
                         // Every entry in the copy is checked for every candidate, so duplicate
                         // names in the list give one row triple per duplicate.
-                        if (match(n2, nextName))
+                        if (match(candidateName, nextName))
                         {
                             n_match = n_match + 1;
                             if(data.canPrint){
-                                data.msg.appendText("\t" + n2);
+                                data.msg.appendText("\t" + candidateName);
                                 data.msg.appendText(" " + n_match + "\n"); 
                             }
                             
                             // The return value is ignored; a pair that overflows the arrays is
                             // reported in the window and the loop carries on.
-                            compareAdvRecord(data.x, next);
+                            compareAdvRecord(data.signature, next);
                         }
-                        n.Advance();
+                        signatureCopy.Advance();
                         k++;
                     }                                                     
                 }
@@ -142,7 +141,7 @@ namespace Peldador.TransApplet80.MatchingEngineTraining80.TrainingObject
                 n_total = n_total + n_match;
                 if( (n_match==0) && data.canPrint)
                     data.msg.appendText("\tNo Match\n");
-                data.y.Advance();
+                data.signatures.Advance();
                 current_pair++;
             }
             data.msg.appendText("Number of Matches = " + n_total + "\n");
@@ -260,15 +259,15 @@ namespace Peldador.TransApplet80.MatchingEngineTraining80.TrainingObject
             string t1;
             int num_candidate = 0;
             // tempList holds N1 entries, matching the most candidates one template can have.
-            // Column 1 of each y1 record is the name to match and column 2 the candidate file
+            // Column 1 of each pairs record is the name to match and column 2 the candidate file
             // name.
             for (int i = 0; i < data.N1; i++)
             {
-                data.x1 = data.y1.getElement(i);
-                t1 = data.x1.get(1);//[0] is ftr_name
+                data.pair = data.pairs.getElement(i);
+                t1 = data.pair.get(1);//[0] is ftr_name
                 if (match(currentName, t1))
                 {
-                    data.tempList[num_candidate++] = data.x1.get(2);
+                    data.tempList[num_candidate++] = data.pair.get(2);
                 }
             }
 
