@@ -135,10 +135,6 @@ internal class ImageTaggingAreaLayer: ImageTaggingAreaLayerLow
             {
             return false;
             }
-        if(ok==false)
-            {
-            return false;
-            }
         return true;
         }
     }
@@ -404,9 +400,7 @@ internal class ImageTaggingAreaLayerLow: ImageTaggingAreaLayerData
                     int i2=keyArray[w*2+1+h*2*key_w];
                     int i3=keyArray[w*2+(h*2+1)*key_w];
                     int i4=keyArray[w*2+1+(h*2+1)*key_w];
-                    int theMax=0;
-                    theMax=Math.Max(Math.Max(i1, i2),Math.Max(i3, i4));
-                    tempKeyArray[w+h*(key_w/2)]=theMax;
+                    tempKeyArray[w+h*(key_w/2)]=Math.Max(Math.Max(i1, i2),Math.Max(i3, i4));
                     }
                 }
             // keyArray keeps its full length. After the halved grid is written at the start, every
