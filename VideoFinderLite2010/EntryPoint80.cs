@@ -92,8 +92,6 @@ namespace VideoFinderLite2010
 
                 neuralFilter = new NeuralFilter(display);
                 bioFilter = new BioFilter(display);
-
-                tranAppletPara = new TranaAppletParameters();
             }
             catch (Exception e)
             {
