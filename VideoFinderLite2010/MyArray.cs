@@ -39,9 +39,9 @@ namespace VideoFinderLite2010
         }
 
         // update current element and move to next one
-        public void setElement(string i)
+        public void setElement(string element)
         {
-            a[N] = i;
+            a[N] = element;
             N++;
         }
 
